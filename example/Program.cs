@@ -1,5 +1,3 @@
-using TalvoLin;
-
 namespace TalvoLin.Example
 {
 	/// <summary>

@@ -8,11 +8,11 @@ namespace TalvoLin
 		/// <summary>
 		/// Local time with milliseconds after a colon, e.g. "13:05:09:042" for the time part.
 		/// </summary>
-		protected const string F = "yyyy-MM-dd HH:mm:ss:fff";
+		protected const string TimestampFormat = "yyyy-MM-dd HH:mm:ss:fff";
 
 		protected static string Timestamp()
 		{
-			return DateTime.Now.ToString(F);
+			return DateTime.Now.ToString(TimestampFormat);
 		}
 	}
 
